@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class enemyHead : MonoBehaviour {
+
+	GameObject globals;
+
+	void Start () {
+		globals = GameObject.Find("GLOBAL");
+		GetTeam gttm = (GetTeam)globals.GetComponent(typeof(GetTeam));
+		// The opponent's face sprite comes from the team number stored as "opponent".
+		GetComponent<SpriteRenderer>().sprite = gttm.getFace(PlayerPrefs.GetInt("opponent").ToString());
+	}
+}

@@ -1,0 +1,90 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Shows the goal banner and also reads the touch buttons for the player.
+/// </summary>
+public class goal : MonoBehaviour {
+	Renderer rend;
+
+	public static bool gooal;
+
+	bool touching;
+
+	public GameObject player;
+	playerControl go;
+	shoot foot;
+
+	void Start () {
+		rend = GetComponent<Renderer>();
+		rend.enabled = false;
+		gooal = false;
+		go = player.GetComponent<playerControl>();
+		foot = player.transform.FindChild("bootContainer1").GetComponent<shoot>();
+	}
+
+	void Update () {
+		// gooal stays true for two seconds, so several goalAnim coroutines start; each sets the
+		// same flags.
+		if(gooal){
+			StartCoroutine(goalAnim());
+		}
+
+		for(int i = 0 ; i < Input.touchCount ; i++){
+			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
+			Vector2 touchPos = new Vector2(wp.x, wp.y);
+			Collider2D coll = Physics2D.OverlapPoint(touchPos);
+
+			// Held touches (Stationary) drive the buttons; a touch still moving does nothing until
+			// it settles.
+			if(Input.GetTouch(i).phase == TouchPhase.Stationary){
+				if(coll){
+					if(coll.transform.gameObject.CompareTag("s")){
+						foot.shootball();
+					} else {
+						foot.unshootball();
+					}
+
+					if(coll.transform.gameObject.CompareTag("l")){
+						go.onLeftArrow();
+					}
+					
+					if(coll.transform.gameObject.CompareTag("r")){ 
+						go.onRightArrow();
+					}
+					
+					if(coll.transform.gameObject.CompareTag("u")){
+						go.onUpArrow();
+					}
+				} 
+			}	
+			if(Input.GetTouch(i).phase == TouchPhase.Ended){
+				
+				if(coll){
+					if(coll.transform.gameObject.CompareTag("s")){
+						foot.unshootball();
+					}
+					if(coll.transform.gameObject.CompareTag("u")){
+						go.onJumpBtnUp();
+					}
+				}
+				if(coll && (coll.transform.gameObject.CompareTag("r") || coll.transform.gameObject.CompareTag("l"))){
+					go.onMoveBtnUp();
+				}
+			}
+		}
+	}
+
+	IEnumerator goalAnim(){
+		// Stops the clock until ball.resetPos clears wait.
+		time.wait = true;
+		rend.enabled = true;
+		yield return new WaitForSeconds(2);
+		// After the banner, all three objects reset to kickoff positions.
+		playerControl.goal = true;
+		enemy.goal = true;
+		ball.goal = true;
+		gooal = false;
+		rend.enabled = false;
+	}
+}
