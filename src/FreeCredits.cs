@@ -24,8 +24,8 @@ public class FreeCredits : MonoBehaviour {
 		this.settings = Fyber.With (APP_ID).WithSecurityToken ("YOUR_SECURITY_TOKEN").Start();
 		FyberCallback.AdAvailable += OnAdAvailable;
 		FyberCallback.AdFinished += OnAdFinished;
-		FyberCallback.AdNotAvailable -= OnAdNotAvailable;
-		FyberCallback.RequestFail -= OnRequestFail;
+		FyberCallback.AdNotAvailable += OnAdNotAvailable;
+		FyberCallback.RequestFail += OnRequestFail;
 		FyberCallback.VirtualCurrencySuccess += OnCurrencyResponse;
 		FyberCallback.VirtualCurrencyError += OnCurrencyErrorResponse;
 		InstallReporter.Create(APP_ID).Report ();

@@ -27,7 +27,7 @@ public class LBScript : MonoBehaviour
                 if (success)
                 {
                     // The trophy count stored under "cups" is what goes to the leaderboard.
-                    Social.ReportScore(PlayerPrefs.GetInt("cups"), "YOUR_LEADERBOARD_ID", (bool succes) => {  });
+                    Social.ReportScore(PlayerPrefs.GetInt("cups"), GPGSIds.leaderboard_top_list, (bool succes) => {  });
                 }
             });
         } else {
@@ -38,7 +38,7 @@ public class LBScript : MonoBehaviour
     void OnMouseDown()
     {
         if (this.servicesInstalled){
-            PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_top_list);
         }else{
             this.toast.show("Google Play Games is required for the leaderboard.");
         }

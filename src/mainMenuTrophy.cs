@@ -38,32 +38,32 @@ public class mainMenuTrophy : MonoBehaviour {
 
     void socialUpdates()
     {
-        Social.ReportScore(cups, "LEADERBOARD_CUPS_ID", (bool succ) => { });
+        Social.ReportScore(cups, GPGSIds.leaderboard_top_list, (bool succ) => { });
         // Only the highest tier reached is reported. For example, 60 cups reports only the 50
         // tier, not the lower ones.
         if (cups >= 200)
         {
-            Social.ReportProgress("ACHIEVEMENT_200_CUPS_ID", 100.0, (bool success) => { });
+            Social.ReportProgress(GPGSIds.achievement_better_than_pel__maradona, 100.0, (bool success) => { });
         }
         else if (cups >= 100)
         {
-            Social.ReportProgress("ACHIEVEMENT_100_CUPS_ID", 100.0, (bool success) => { });
+            Social.ReportProgress(GPGSIds.achievement_legend, 100.0, (bool success) => { });
         }
         else if (cups >= 50)
         {
-            Social.ReportProgress("ACHIEVEMENT_50_CUPS_ID", 100.0, (bool success) => { });
+            Social.ReportProgress(GPGSIds.achievement_phenomenon, 100.0, (bool success) => { });
         }
         else if (cups >= 20)
         {
-            Social.ReportProgress("ACHIEVEMENT_20_CUPS_ID", 100.0, (bool success) => { });
+            Social.ReportProgress(GPGSIds.achievement_professional, 100.0, (bool success) => { });
         }
         else if (cups >= 5)
         {
-            Social.ReportProgress("ACHIEVEMENT_5_CUPS_ID", 100.0, (bool success) => { });
+            Social.ReportProgress(GPGSIds.achievement_amateur, 100.0, (bool success) => { });
         }
         else if (cups >= 1)
         {
-            Social.ReportProgress("ACHIEVEMENT_1_CUP_ID", 100.0, (bool success) => { });
+            Social.ReportProgress(GPGSIds.achievement_first_step, 100.0, (bool success) => { });
         }
     }
 

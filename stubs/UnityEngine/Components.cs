@@ -63,6 +63,7 @@ namespace UnityEngine
 		public void SetInteger(string n, int v) { ints[n] = v; }
 		public int GetInteger(string n) { return ints.TryGetValue(n, out var v) ? v : 0; }
 		public IReadOnlyDictionary<string, int> Integers { get { return ints; } }
+		public IReadOnlyDictionary<string, bool> Bools { get { return bools; } }
 		public void SetTrigger(string n) { triggers.Add(n); }
 		public IReadOnlyList<string> Triggers { get { return triggers; } }
 
