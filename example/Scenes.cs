@@ -181,6 +181,7 @@ public static class Scenes
 		Add<comPanel>(comPanelObj);
 		Anim(comPanelObj, ShowBool);
 		Add<newGameBtn>(Art("new game", comPanelObj));
+		Add<closeLike>(Art("close competition", comPanelObj));
 		var load = Art("load game", comPanelObj);
 		var loadScript = Add<loadgameBtn>(load);
 		competitionScript.loadBtn = load;
