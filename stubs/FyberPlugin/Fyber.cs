@@ -38,17 +38,17 @@ namespace FyberPlugin
 		internal static void Answer(AdFormat format)
 		{
 			var answer = Network;
-			if (answer == NetworkAnswer.Fill) Engine.Later(1, () => FyberCallback.Fire(new Ad(format)));
-			if (answer == NetworkAnswer.None) Engine.Later(1, () => FyberCallback.Fire(format));
-			if (answer == NetworkAnswer.Fail) Engine.Later(1, () => FyberCallback.Fire(RequestError.CONNECTION_ERROR));
+			if (answer == NetworkAnswer.Fill) Engine.Later(2, () => FyberCallback.Fire(new Ad(format)));
+			if (answer == NetworkAnswer.None) Engine.Later(2, () => FyberCallback.Fire(format));
+			if (answer == NetworkAnswer.Fail) Engine.Later(2, () => FyberCallback.Fire(RequestError.CONNECTION_ERROR));
 		}
 
 		internal static void AnswerCurrency()
 		{
 			var answer = Network;
-			if (answer == NetworkAnswer.Fail) Engine.Later(1, () => FyberCallback.Fire(new VirtualCurrencyErrorResponse()));
+			if (answer == NetworkAnswer.Fail) Engine.Later(2, () => FyberCallback.Fire(new VirtualCurrencyErrorResponse()));
 			if (answer == NetworkAnswer.Fill || answer == NetworkAnswer.None)
-				Engine.Later(1, () =>
+				Engine.Later(2, () =>
 				{
 					var response = new VirtualCurrencyResponse(coinsEarned);
 					coinsEarned = 0;
