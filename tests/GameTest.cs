@@ -55,8 +55,8 @@ public abstract class GameTest : IDisposable
 		Do("wait 55");
 	}
 
-	/// <summary>A cup at its final, won, and the seven dummies kicked down.</summary>
-	protected void WinCup()
+	/// <summary>A cup's final, from a saved cup, won: the celebration begins.</summary>
+	protected void WinFinal()
 	{
 		PlayerPrefs.SetInt("comStat", 8);
 		PlayerPrefs.SetInt("team1", 1);
@@ -65,10 +65,9 @@ public abstract class GameTest : IDisposable
 		Do("tap competition", "tap load game", "tap continue", "wait 2.1", "tap tap to start");
 		Play(1, 0);
 		Do("tap advance", "wait 0.1");
-		for (int i = 0; i < 7; i++)
-			Do("touch s", "wait 0.1", "contact ball boot", "release s", "contact ball dummy", "wait 1.1");
-		Do("wait 13");
 	}
+
+	protected void KickDummy() { Do("touch s", "wait 0.1", "contact ball boot", "release s", "contact ball dummy", "wait 1.1"); }
 
 	public void Dispose() { Assert.Empty(Engine.Errors); }
 }

@@ -200,19 +200,14 @@ public class JobTests : GameTest
 		PlayerPrefs.SetInt("bills", 40);
 		PlayerPrefs.SetInt("firstTimeReward", 1);
 		PlayerPrefs.SetInt("cups", 49);
-		PlayerPrefs.SetInt("comStat", 8);
-		PlayerPrefs.SetInt("team1", 1);
-		PlayerPrefs.SetString("oppos", "2|3|4|20|12|30");
-		Launch(",1");
-		Do("tap competition", "tap load game", "tap continue", "wait 2.1", "tap tap to start");
-		Play(1, 0);
-		Do("tap advance", "wait 0.1", "contact ball dummy", "wait 1.1");
+		WinFinal();
+		Do("contact ball dummy", "wait 1.1");
 		Assert.Equal("face2", Sprite("face"));
 		var faces = PlayerPrefs.GetString("oppos").Split('|').Select(n => "face" + n).ToList();
 		for (int i = 0; i < 7; i++)
 		{
 			Assert.Equal(faces[i], Sprite("face"));
-			Do("touch s", "wait 0.1", "contact ball boot", "release s", "contact ball dummy", "wait 1.1");
+			KickDummy();
 		}
 		Assert.Null(Obj("hit them"));
 		Do("wait 3");

@@ -105,7 +105,9 @@ public class RuleTests : GameTest
 	public void ACupWonWithoutPlayGamesIsCountedButNotReported()
 	{
 		s = new Session(playGames: false);
-		WinCup();
+		WinFinal();
+		for (int i = 0; i < 7; i++) KickDummy();
+		Do("wait 13");
 		Assert.Equal(1, Pref("cups"));
 		Assert.True(Shown("trophy"));
 		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("score") || l.StartsWith("achievement"));

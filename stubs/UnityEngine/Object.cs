@@ -64,7 +64,6 @@ namespace UnityEngine
 			return components.Find(type.IsInstanceOfType);
 		}
 
-		public IEnumerable<Component> Components { get { return components; } }
 
 		public bool CompareTag(string t) { return tag == t; }
 
