@@ -45,7 +45,9 @@ public class JobTests : GameTest
 	public void J03_ExhibitionStartsOneAndAHalfSecondsAfterTheOpponentIsPicked()
 	{
 		Launch(",1,5");
-		Do("tap play", "tap group A", "tap team 1");
+		Do("tap play");
+		Assert.True(Shown("pick team") && Shown("groups") && !Shown("competition"));
+		Do("tap group A", "tap team 1");
 		Assert.True(Shown("pick opponent"));
 		Do("tap group B", "tap team 5", "wait 1.4");
 		Assert.Null(Obj("gameScene(Clone)"));

@@ -102,6 +102,22 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void KnockoutDrawsNeverRepeatATeamUntilThePoolRunsOut()
+	{
+		PlayerPrefs.SetInt("comStat", 6);
+		PlayerPrefs.SetInt("team1", 1);
+		Launch(",1");
+		var drawn = new System.Collections.Generic.List<int>();
+		for (int i = 0; i < 32; i++)
+		{
+			Do("tap competition", "tap load game", "tap continue", "wait 2.1");
+			drawn.Add(Pref("opponent"));
+			Do("tap pause", "tap main menu");
+		}
+		Assert.Equal(Enumerable.Range(1, 32), drawn.OrderBy(t => t));
+	}
+
+	[Fact]
 	public void ACupWonWithoutPlayGamesIsCountedButNotReported()
 	{
 		s = new Session(playGames: false);
