@@ -315,11 +315,16 @@ public class JobTests : GameTest
 		Do("tap not now");
 		Assert.False(Shown("rateBox"));
 		Launch(); Launch(); Launch();
+		Do("tap already rated");
+		Launch(); Launch(); Launch();
+		Assert.False(Shown("rateBox"));
+		PlayerPrefs.SetInt("rated", 0);
+		Launch(); Launch(); Launch();
 		Do("tap rate now");
 		Assert.True(Logged("opened market://details?id=APP_PACKAGE_ID"));
 		Launch(); Launch(); Launch();
 		Assert.False(Shown("rateBox"));
-		Assert.Equal(9, Pref("playCount"));
+		Assert.Equal(15, Pref("playCount"));
 	}
 
 	[Fact]
