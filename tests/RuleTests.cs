@@ -40,7 +40,7 @@ public class RuleTests : GameTest
 		Assert.Equal("0:00", Text("clock"));
 		Assert.Equal(Color.red, Obj("scorePanel").GetComponent<SpriteRenderer>().color);
 		Assert.True(Logged("heard whistle"));
-		Do("contact ball rightGoal", "wait 1.9");
+		Do("contact ball rightGoal", "contact ball leftGoal", "wait 1.9");
 		Assert.Equal("1-0", Text("score"));
 		Assert.False(Shown("resultPanel"));
 		Do("wait 0.6");
