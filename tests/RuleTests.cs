@@ -152,7 +152,7 @@ public class RuleTests : GameTest
 		Assert.Equal(50, Pref("bills"));
 		Do("wait 15");
 		Assert.Equal(50, Pref("bills"));
-		Assert.Empty(Engine.Log.Where(l => l.StartsWith("shown")));
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("shown"));
 	}
 
 	[Fact]
