@@ -78,7 +78,7 @@ public class JobTests : GameTest
 		Do("contact ball rightGoal", "contact ball rightGoal");
 		Assert.Equal("1-0", Text("score"));
 		Assert.True(Obj("goalBanner").GetComponent<SpriteRenderer>().enabled);
-		Assert.Single(Engine.Log.Where(l => l.StartsWith("heard goal")));
+		Assert.Single(Engine.Log, l => l.StartsWith("heard goal"));
 		Do("wait 4.5");
 		Assert.Equal(new Vector2(2, 0), (Vector2)Obj("ball").transform.position);
 		Assert.Equal(new Vector2(-4, -2), (Vector2)Obj("player").transform.position);
