@@ -156,7 +156,5 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
 		public Transform FindChild(string n) { return children.Find(c => c.name == n); }
-
-		internal override void AfterClone() { throw new InvalidOperationException("transforms are rebuilt, not cloned"); }
 	}
 }
