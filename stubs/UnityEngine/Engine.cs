@@ -63,8 +63,7 @@ namespace UnityEngine
 		/// <summary>A new launch of the game: static state back to its defaults, then the scene.</summary>
 		public static void Launch(string scene)
 		{
-			foreach (var g in live) g.destroyed = true;
-			live.Clear(); coroutines.Clear(); timers.Clear(); doomed.Clear(); Log.Clear(); Errors.Clear();
+			timers.Clear(); doomed.Clear(); Log.Clear(); Errors.Clear();
 			Frame = 0; Quit = false; nextScene = null;
 			foreach (var type in AppDomain.CurrentDomain.GetAssemblies().Where(a => a != typeof(Engine).Assembly).SelectMany(SafeTypes))
 				if (typeof(MonoBehaviour).IsAssignableFrom(type))
@@ -155,7 +154,7 @@ namespace UnityEngine
 			foreach (var c in g.transform.children.ToArray()) Remove(c.gameObject);
 			g.destroyed = true;
 			live.Remove(g);
-			if (g.transform.parent != null) g.transform.parent = null;
+			g.transform.parent = null;
 			coroutines.RemoveAll(c => c.owner.gameObject == g);
 			timers.RemoveAll(t => t.owner != null && t.owner.gameObject == g);
 		}
@@ -168,7 +167,7 @@ namespace UnityEngine
 		/// <summary>Calls a method by name, private or public; a script's exception is logged.</summary>
 		public static object Call(MonoBehaviour target, string method, params object[] args)
 		{
-			var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			var m = Method(target, method);
 			if (m == null) return null;
 			try
 			{
@@ -191,7 +190,12 @@ namespace UnityEngine
 
 		public static bool Takes(GameObject g, string method)
 		{
-			return Scripts(g).Any(mb => mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null);
+			return Scripts(g).Any(mb => Method(mb, method) != null);
+		}
+
+		static MethodInfo Method(MonoBehaviour target, string method)
+		{
+			return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		}
 
 		/// <summary>The player taps g: its UI button's click, else OnMouseDown.</summary>
