@@ -64,6 +64,15 @@ public static class Scenes
 		return a;
 	}
 
+	/// <summary>A confirm-style panel, shown while its show clip is the state played.</summary>
+	static T Panel<T>(string name, bool active = false) where T : Component, new()
+	{
+		var g = Art(name, null, 0, 0, null, active);
+		var panel = Add<T>(g);
+		Anim(g, State("confirmPanelShow"), panelClips);
+		return panel;
+	}
+
 	static bool ShowBool(GameObject g) { return g.GetComponent<Animator>().GetBool("show"); }
 	static Func<GameObject, bool> Playing(string clip) { return g => g.GetComponent<Animator>().Playing(clip); }
 	static Func<GameObject, bool> State(string state) { return g => g.GetComponent<Animator>().state == state; }
@@ -251,9 +260,8 @@ public static class Scenes
 		Art("separator", resultObj);
 		Add<mainMenuBtn>(Art("main menu", resultObj)).table = tableObj;
 
-		var freeObj = Art("freeCreditsPanel");
-		var free = Add<FreeCredits>(freeObj);
-		Anim(freeObj, State("confirmPanelShow"), panelClips);
+		var free = Panel<FreeCredits>("freeCreditsPanel", true);
+		var freeObj = free.gameObject;
 		free.loadingSpinner = Art("spinner", freeObj, 0, 0, null, false);
 		free.toast = toast;
 		free.uiScript = ui;
@@ -263,17 +271,15 @@ public static class Scenes
 		UIButton("close free bills", freeObj, free.onCloseClick);
 		freeBillsBtn.freeCreditsPanel = free;
 
-		var needObj = Art("needCreditsPanel", null, 0, 0, null, false);
-		var need = Add<NeedCreditsPanel>(needObj);
-		Anim(needObj, State("confirmPanelShow"), panelClips);
+		var need = Panel<NeedCreditsPanel>("needCreditsPanel");
+		var needObj = need.gameObject;
 		need.overlayUI = overlayUI;
 		need.freeCreditsPanel = free;
 		UIButton("get free bills", needObj, need.onFreeCreditsClick);
 		UIButton("close need credits", needObj, need.onCloseClick);
 
-		var rematchObj = Art("rematchPanel", null, 0, 0, null, false);
-		var rematch = Add<RematchPanel>(rematchObj);
-		Anim(rematchObj, State("confirmPanelShow"), panelClips);
+		var rematch = Panel<RematchPanel>("rematchPanel");
+		var rematchObj = rematch.gameObject;
 		rematch.uiScript = ui;
 		rematch.resPanel = result;
 		rematch.gameScene = gameScene;
@@ -282,9 +288,8 @@ public static class Scenes
 		UIButton("show result", rematchObj, rematch.onContinueClick);
 		result.rematchPanel = rematch;
 
-		var confirmObj = Art("confirmBuyPanel", null, 0, 0, null, false);
-		var confirm = Add<ConfirmBuyPanel>(confirmObj);
-		Anim(confirmObj, State("confirmPanelShow"), panelClips);
+		var confirm = Panel<ConfirmBuyPanel>("confirmBuyPanel");
+		var confirmObj = confirm.gameObject;
 		confirm.costTxt = Label("cost", confirmObj);
 		confirm.uiScript = ui;
 		confirm.overlayUI = overlayUI;
