@@ -31,6 +31,15 @@ public class FreeCredits : MonoBehaviour {
 		InstallReporter.Create(APP_ID).Report ();
 	}
 
+	void OnDestroy(){
+		FyberCallback.AdAvailable -= OnAdAvailable;
+		FyberCallback.AdFinished -= OnAdFinished;
+		FyberCallback.AdNotAvailable -= OnAdNotAvailable;
+		FyberCallback.RequestFail -= OnRequestFail;
+		FyberCallback.VirtualCurrencySuccess -= OnCurrencyResponse;
+		FyberCallback.VirtualCurrencyError -= OnCurrencyErrorResponse;
+	}
+
 
 	public void OnAdAvailable (Ad ad){
 		// Cancels the 13 second timeout from onWatchVideoClick; the ad starts immediately.

@@ -135,8 +135,8 @@ public class comTable : MonoBehaviour {
 			team4score.GetComponent<SpriteRenderer> ().sprite = (Sprite)GetType ().GetField ("score" + PlayerPrefs.GetInt ("team4score")).GetValue (this);
 		}
 
-		// comStat 9 means the final is won, which starts the celebration.
-		if (PlayerPrefs.GetInt ("comStat") == 9 ){
+		// comStat 9 after a final that was not lost starts the celebration.
+		if (PlayerPrefs.GetInt ("comStat") == 9 && GLOBAL.teamScore >= GLOBAL.opponentScore){
 			Instantiate (Resources.Load ("celebrationScene"));
 		}
 	}

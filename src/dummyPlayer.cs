@@ -77,10 +77,10 @@ public class dummyPlayer : MonoBehaviour {
                         {
                             foot.shootball();
                         }
-                        else
+                        else if (Input.touchCount == 1)
                         {
-                            // Any held touch that is not on the shoot button releases the kick,
-                            // including touches on the arrows.
+                            // A lone held touch that is not on the shoot button releases the kick;
+                            // with more fingers down another one may be holding it.
                             foot.unshootball();
                         }
 

@@ -11,6 +11,7 @@ public class enemy : MonoBehaviour {
 	bool jumped;
 	public static int score;
 	public static bool goal;
+	bool resetting;
 
 	Rigidbody2D rb;
 	AudioSource sound;
@@ -54,7 +55,7 @@ public class enemy : MonoBehaviour {
 
 	void Update () {
 		if(goal){
-			StartCoroutine(resetPos());
+			if(!resetting) StartCoroutine(resetPos());
 		} else {
 			
 			//On Idle
@@ -100,11 +101,13 @@ public class enemy : MonoBehaviour {
 	
 
 	IEnumerator resetPos(){
-		// Respawn on the right; runs again each frame while goal is set, each run playing the
-		// sound.
+		// Respawn on the right and stand still there; runs once a goal, playing the sound once.
+		resetting = true;
 		rb.MovePosition(new Vector2(4f,-1.9f));
+		rb.velocity = Vector2.zero;
 		sound.Play();
 		yield return new WaitForSeconds(2);
 		goal = false;
+		resetting = false;
 	}
 }

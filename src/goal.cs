@@ -24,9 +24,9 @@ public class goal : MonoBehaviour {
 	}
 
 	void Update () {
-		// gooal stays true for two seconds, so several goalAnim coroutines start; each sets the
-		// same flags.
-		if(gooal){
+		// gooal stays true for two seconds; the banner shows while goalAnim runs, so only one
+		// starts.
+		if(gooal && !rend.enabled){
 			StartCoroutine(goalAnim());
 		}
 
@@ -41,7 +41,9 @@ public class goal : MonoBehaviour {
 				if(coll){
 					if(coll.transform.gameObject.CompareTag("s")){
 						foot.shootball();
-					} else {
+					} else if(Input.touchCount == 1){
+						// A lone finger held off the shoot button releases the kick; with more
+						// fingers down another one may be holding it.
 						foot.unshootball();
 					}
 

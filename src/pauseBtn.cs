@@ -18,7 +18,8 @@ public class pauseBtn : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-        if(Input.GetKeyDown(KeyCode.Escape))
+        // The back key pauses only when the pause panel is not already up.
+        if(Input.GetKeyDown(KeyCode.Escape) && !pausepanel.show)
         {
             StartCoroutine("pauseDelay");
         }

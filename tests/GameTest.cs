@@ -55,19 +55,20 @@ public abstract class GameTest : IDisposable
 		Do("wait 55");
 	}
 
-	/// <summary>A cup's final, from a saved cup, won: the celebration begins.</summary>
-	protected void WinFinal()
+	/// <summary>A cup's final, from a saved cup, played out and advanced; won, the celebration begins.</summary>
+	protected void Final(int goalsFor, int goalsAgainst)
 	{
 		PlayerPrefs.SetInt("comStat", 8);
 		PlayerPrefs.SetInt("team1", 1);
 		PlayerPrefs.SetString("oppos", "2|3|4|20|12|30");
 		Launch(",1");
 		Do("tap competition", "tap load game", "tap continue", "wait 2.1", "tap tap to start");
-		Play(1, 0);
+		Play(goalsFor, goalsAgainst);
+		if (goalsAgainst > goalsFor) Do("tap show result");
 		Do("tap advance", "wait 0.1");
 	}
 
-	protected void KickDummy() { Do("touch s", "wait 0.1", "contact ball boot", "release s", "contact ball dummy", "wait 1.1"); }
+	protected void KickDummy() { Do("touch s", "touch r", "wait 0.1", "contact ball boot", "release s", "release r", "contact ball dummy", "wait 1.1"); }
 
 	public void Dispose() { Assert.Empty(Engine.Errors); }
 }

@@ -73,7 +73,7 @@ public class JobTests : GameTest
 		Do("wait 0.6");
 		Assert.Equal("header1", Obj("head").GetComponent<Animator>().state);
 		Assert.True(Obj("head").GetComponent<Animator>().stateTime > 0.6f);
-		Do("release u", "touch s", "wait 0.1", "contact ball bootContainer1", "release s");
+		Do("release u", "touch s", "touch r", "wait 0.1", "contact ball bootContainer1", "release s", "release r");
 		Assert.Equal(4f, Velocity("ball").x, 3);
 		Do("contact ball rightGoal", "contact ball rightGoal");
 		Assert.Equal("1-0", Text("score"));
@@ -83,6 +83,7 @@ public class JobTests : GameTest
 		Assert.Equal(new Vector2(2, 0), (Vector2)Obj("ball").transform.position);
 		Assert.Equal(new Vector2(-4, -2), (Vector2)Obj("player").transform.position);
 		Assert.False(Obj("goalBanner").GetComponent<SpriteRenderer>().enabled);
+		Assert.Single(Engine.Log, l => l == "heard enemy");
 	}
 
 	[Fact]
@@ -110,7 +111,7 @@ public class JobTests : GameTest
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Shown("pausePanel"));
 		Assert.Equal(0, AudioListener.volume);
-		Do("tap resume");
+		Do("back", "tap resume", "wait 0.4");
 		Assert.Equal((1f, 1f), (Time.timeScale, AudioListener.volume));
 		Do("back", "wait 0.4");
 		Assert.Equal((0f, 1f), (Time.timeScale, AudioListener.volume));
@@ -171,6 +172,9 @@ public class JobTests : GameTest
 		var met = PlayerPrefs.GetString("oppos").Split('|');
 		Assert.Equal(5, met.Distinct().Count());
 		Assert.DoesNotContain("1", met);
+		Final(0, 1);
+		Assert.Null(Obj("celebrationScene(Clone)"));
+		Assert.Equal("gameover", Sprite("round"));
 	}
 
 	[Fact]
@@ -202,7 +206,7 @@ public class JobTests : GameTest
 		PlayerPrefs.SetInt("bills", 40);
 		PlayerPrefs.SetInt("firstTimeReward", 1);
 		PlayerPrefs.SetInt("cups", 49);
-		WinFinal();
+		Final(1, 0);
 		Do("contact ball dummy", "wait 1.1");
 		Assert.Equal("face2", Sprite("face"));
 		var faces = PlayerPrefs.GetString("oppos").Split('|').Select(n => "face" + n).ToList();

@@ -121,7 +121,7 @@ public class RuleTests : GameTest
 	public void ACupWonWithoutPlayGamesIsCountedButNotReported()
 	{
 		s = new Session(playGames: false);
-		WinFinal();
+		Final(1, 0);
 		for (int i = 0; i < 7; i++) KickDummy();
 		Do("wait 13");
 		Assert.Equal(1, Pref("cups"));
