@@ -14,16 +14,16 @@ public class Lgoaldetec : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D col)
     {
-        // goal.gooal stops one goal from being counted twice while the ball is still in the
+        // goal.scored stops one goal from being counted twice while the ball is still in the
         // trigger. timeUp blocks goals after time runs out.
-        if (col.CompareTag("ball") && !goal.gooal && !time.timeUp)
+        if (col.CompareTag("ball") && !goal.scored && !time.timeUp)
         {
             ball.mine = true;
             enemy.score++;
             // GLOBAL holds the score the result panel reads, because the match scene is destroyed
             // before results are shown.
             GLOBAL.opponentScore++; //global for final score
-            goal.gooal = true;
+            goal.scored = true;
             scoreText.GetComponent<GUIText>().text = playerControl.score + "-" + enemy.score;
             // The upper bound of Range is exclusive, so i is 0 to 3, one value for each of the
             // four goal clips.

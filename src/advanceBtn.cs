@@ -11,7 +11,7 @@ public class advanceBtn : MonoBehaviour
 		// rounds, -1 game over.
 		PlayerPrefs.SetInt ("comStat", PlayerPrefs.GetInt ("comStat") + 1);
 		resultPanel.show = false;
-		this.table.GetComponent<comTable> ().refrech ();
+		this.table.GetComponent<comTable> ().refresh ();
 		if (PlayerPrefs.GetInt ("comStat") != 9)
         {
 			// Writing 0 and then 1 on the same frame leaves stat at 1, since the animator reads it

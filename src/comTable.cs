@@ -42,7 +42,7 @@ public class comTable : MonoBehaviour {
 		anim.SetBool ("show", show);
 	}
 
-	public void refrech ()
+	public void refresh ()
     {
 		// Only redrawn during the group stage, when comStat is 5 or less.
 		if (PlayerPrefs.GetInt ("comStat") <= 5 && PlayerPrefs.GetInt ("comStat") != 9)

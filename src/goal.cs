@@ -7,7 +7,7 @@ using System.Collections;
 public class goal : MonoBehaviour {
 	Renderer rend;
 
-	public static bool gooal;
+	public static bool scored;
 
 	bool touching;
 
@@ -18,15 +18,15 @@ public class goal : MonoBehaviour {
 	void Start () {
 		rend = GetComponent<Renderer>();
 		rend.enabled = false;
-		gooal = false;
+		scored = false;
 		go = player.GetComponent<playerControl>();
 		foot = player.transform.FindChild("bootContainer1").GetComponent<shoot>();
 	}
 
 	void Update () {
-		// gooal stays true for two seconds; the banner shows while goalAnim runs, so only one
+		// scored stays true for two seconds; the banner shows while goalAnim runs, so only one
 		// starts.
-		if(gooal && !rend.enabled){
+		if(scored && !rend.enabled){
 			StartCoroutine(goalAnim());
 		}
 
@@ -86,7 +86,7 @@ public class goal : MonoBehaviour {
 		playerControl.goal = true;
 		enemy.goal = true;
 		ball.goal = true;
-		gooal = false;
+		scored = false;
 		rend.enabled = false;
 	}
 }

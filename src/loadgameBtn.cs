@@ -39,7 +39,7 @@ public class loadgameBtn : MonoBehaviour {
             // and above are knockout rounds.
             if (PlayerPrefs.GetInt("comStat") < 5)
             {
-                table.GetComponent<comTable>().refrech();
+                table.GetComponent<comTable>().refresh();
                 comTable.show = true;
                 continueBtn.stat = 1;
                 

@@ -14,7 +14,7 @@ public class mainMenuBtn : MonoBehaviour {
         if (PlayerPrefs.GetString("mode") == "com" && PlayerPrefs.GetInt("comStat") < 9)
         {
             PlayerPrefs.SetInt("comStat", PlayerPrefs.GetInt("comStat") + 1);
-            table.GetComponent<comTable>().refrech();
+            table.GetComponent<comTable>().refresh();
         }
 
         resultPanel.show = false;

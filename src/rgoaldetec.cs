@@ -12,13 +12,13 @@ public class Rgoaldetec : MonoBehaviour {
 	public GameObject scoreText;
 
 	private void OnTriggerEnter2D (Collider2D col){
-		// The gooal flag blocks counting the same goal twice until goal.goalAnim clears it, and
+		// The scored flag blocks counting the same goal twice until goal.goalAnim clears it, and
 		// timeUp stops scoring after the final whistle.
-		if(col.CompareTag("ball") && !goal.gooal && !time.timeUp){
+		if(col.CompareTag("ball") && !goal.scored && !time.timeUp){
 			ball.mine = false;
 			playerControl.score++;
 			GLOBAL.teamScore++;
-			goal.gooal = true;
+			goal.scored = true;
 
 			scoreText.GetComponent<GUIText>().text = playerControl.score + "-" + enemy.score;
 

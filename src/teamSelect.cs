@@ -126,7 +126,7 @@ public class teamSelect : MonoBehaviour {
 
 					comTable cTable = (comTable)table.GetComponent(typeof(comTable));
 					// Refreshed after team2 to team4 are stored so the table shows the new group.
-					cTable.refrech();
+					cTable.refresh();
 					comTable.pass = false;
 					groups.show = false;
 					Overlay.show = false;

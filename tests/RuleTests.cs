@@ -80,7 +80,7 @@ public class RuleTests : GameTest
 		Launch();
 		foreach (var (key, value) in new[] { ("team1", 1), ("team2", 2), ("team3", 3), ("team4", 4), ("team1score", 4), ("team2score", 6), ("team3score", 4), ("team4score", 1), ("comStat", 5) })
 			PlayerPrefs.SetInt(key, value);
-		Obj("table").GetComponent<comTable>().refrech();
+		Obj("table").GetComponent<comTable>().refresh();
 		Assert.Equal(new[] { 0.7f, 2f, -0.7f, -2f }, new[] { "team1", "team2", "team3", "team4" }.Select(t => Obj(t).transform.localPosition.y));
 		Assert.Equal(new Color(0, 1, 1), Obj("team2").GetComponent<SpriteRenderer>().color);
 		Assert.True(comTable.pass);
