@@ -57,10 +57,10 @@ public class FreeCredits : MonoBehaviour {
 
 	public void OnCurrencyResponse(VirtualCurrencyResponse response){
 		// The cast drops any fraction; zero or negative deltas leave bills unchanged.
-		int r = (int)response.DeltaOfCoins;
-		if(r>0){
-		PlayerPrefs.SetInt("bills", PlayerPrefs.GetInt("bills")+r);
-		uiScript.animateBills(r, 1);
+		int coins = (int)response.DeltaOfCoins;
+		if(coins>0){
+		PlayerPrefs.SetInt("bills", PlayerPrefs.GetInt("bills")+coins);
+		uiScript.animateBills(coins, 1);
 		uiScript.updateTxt();
 		}
 	}

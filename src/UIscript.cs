@@ -28,18 +28,18 @@ public class UIscript : MonoBehaviour {
     }
 
     /// <summary>
-    /// i is the credit count passed to the particle effect; d is a delay in seconds before it
+    /// bills is the credit count passed to the particle effect; delay is in seconds before it
     /// starts.
     /// </summary>
-    public void animateBills(int i=10, int d = 0)
+    public void animateBills(int bills=10, int delay = 0)
     {
-        StartCoroutine(this.animateBillsDelayed(i, d));
+        StartCoroutine(this.animateBillsDelayed(bills, delay));
     }
 
-    private IEnumerator animateBillsDelayed(int i, int d)
+    private IEnumerator animateBillsDelayed(int bills, int delay)
     {
-        yield return new WaitForSeconds(d);
+        yield return new WaitForSeconds(delay);
         this.billsParticles.gameObject.SetActive(true);
-        this.billsParticles.animate(i);
+        this.billsParticles.animate(bills);
     }
 }

@@ -121,11 +121,11 @@ public class comTable : MonoBehaviour {
 				}
 			}
 
-			GetTeam globalsName = (GetTeam)globals.GetComponent (typeof(GetTeam));
-			team1.GetComponent<SpriteRenderer> ().sprite = globalsName.getName(PlayerPrefs.GetInt ("team1").ToString());
-			team2.GetComponent<SpriteRenderer> ().sprite = globalsName.getName(PlayerPrefs.GetInt ("team2").ToString());
-			team3.GetComponent<SpriteRenderer> ().sprite = globalsName.getName(PlayerPrefs.GetInt ("team3").ToString());
-			team4.GetComponent<SpriteRenderer> ().sprite = globalsName.getName(PlayerPrefs.GetInt ("team4").ToString());
+			GetTeam teams = (GetTeam)globals.GetComponent (typeof(GetTeam));
+			team1.GetComponent<SpriteRenderer> ().sprite = teams.getName(PlayerPrefs.GetInt ("team1").ToString());
+			team2.GetComponent<SpriteRenderer> ().sprite = teams.getName(PlayerPrefs.GetInt ("team2").ToString());
+			team3.GetComponent<SpriteRenderer> ().sprite = teams.getName(PlayerPrefs.GetInt ("team3").ToString());
+			team4.GetComponent<SpriteRenderer> ().sprite = teams.getName(PlayerPrefs.GetInt ("team4").ToString());
 
 			// The score sprite is found by its field name, so a score outside 0 to 9 finds no
 			// field.

@@ -31,17 +31,17 @@ public class enemy : MonoBehaviour {
 		else globalSpeedPlus = 1f;
 
 		// An enemyClass outside 1 to 4 leaves speed and jumpHeight at zero.
-		int eC = PlayerPrefs.GetInt("enemyClass");
-		if(eC == 1){
+		int enemyClass = PlayerPrefs.GetInt("enemyClass");
+		if(enemyClass == 1){
 			speed = 3.5f + globalSpeedPlus;
 			jumpHeight = 250 + globalSpeedPlus * 100;
-		} else if(eC == 2){
+		} else if(enemyClass == 2){
 			speed = 3f + globalSpeedPlus;
 			jumpHeight = 200 + globalSpeedPlus * 100;
-		} else if(eC == 3){
+		} else if(enemyClass == 3){
 			speed = 2.5f + globalSpeedPlus;
 			jumpHeight = 150 + globalSpeedPlus * 100;
-		} else if(eC == 4){
+		} else if(enemyClass == 4){
 			speed = 2f + globalSpeedPlus;
 			jumpHeight = 100 + globalSpeedPlus * 100;
 		}

@@ -6,8 +6,8 @@ public class enemyHead : MonoBehaviour {
 
 	void Start () {
 		globals = GameObject.Find("GLOBAL");
-		GetTeam gttm = (GetTeam)globals.GetComponent(typeof(GetTeam));
+		GetTeam teams = (GetTeam)globals.GetComponent(typeof(GetTeam));
 		// The opponent's face sprite comes from the team number stored as "opponent".
-		GetComponent<SpriteRenderer>().sprite = gttm.getFace(PlayerPrefs.GetInt("opponent").ToString());
+		GetComponent<SpriteRenderer>().sprite = teams.getFace(PlayerPrefs.GetInt("opponent").ToString());
 	}
 }

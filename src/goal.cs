@@ -12,14 +12,14 @@ public class goal : MonoBehaviour {
 	bool touching;
 
 	public GameObject player;
-	playerControl go;
+	playerControl control;
 	shoot foot;
 
 	void Start () {
 		rend = GetComponent<Renderer>();
 		rend.enabled = false;
 		scored = false;
-		go = player.GetComponent<playerControl>();
+		control = player.GetComponent<playerControl>();
 		foot = player.transform.FindChild("bootContainer1").GetComponent<shoot>();
 	}
 
@@ -48,15 +48,15 @@ public class goal : MonoBehaviour {
 					}
 
 					if(coll.transform.gameObject.CompareTag("l")){
-						go.onLeftArrow();
+						control.onLeftArrow();
 					}
 					
 					if(coll.transform.gameObject.CompareTag("r")){ 
-						go.onRightArrow();
+						control.onRightArrow();
 					}
 					
 					if(coll.transform.gameObject.CompareTag("u")){
-						go.onUpArrow();
+						control.onUpArrow();
 					}
 				} 
 			}	
@@ -67,11 +67,11 @@ public class goal : MonoBehaviour {
 						foot.unshootball();
 					}
 					if(coll.transform.gameObject.CompareTag("u")){
-						go.onJumpBtnUp();
+						control.onJumpBtnUp();
 					}
 				}
 				if(coll && (coll.transform.gameObject.CompareTag("r") || coll.transform.gameObject.CompareTag("l"))){
-					go.onMoveBtnUp();
+					control.onMoveBtnUp();
 				}
 			}
 		}

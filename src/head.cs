@@ -13,12 +13,12 @@ public class head : MonoBehaviour {
 		hitAllowed = true;
 		anim = GetComponent<Animator>();
 		globals = GameObject.Find("GLOBAL");
-		GetTeam gttm = (GetTeam)globals.GetComponent(typeof(GetTeam));
+		GetTeam teams = (GetTeam)globals.GetComponent(typeof(GetTeam));
 
 		if(PlayerPrefs.GetString("mode") == "com"){
-			GetComponent<SpriteRenderer>().sprite = gttm.getFace(PlayerPrefs.GetInt("team1").ToString());	
+			GetComponent<SpriteRenderer>().sprite = teams.getFace(PlayerPrefs.GetInt("team1").ToString());	
 		} else {
-			GetComponent<SpriteRenderer>().sprite = gttm.getFace(PlayerPrefs.GetInt("team").ToString());
+			GetComponent<SpriteRenderer>().sprite = teams.getFace(PlayerPrefs.GetInt("team").ToString());
 		}
 	}
 

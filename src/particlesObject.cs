@@ -18,39 +18,39 @@ public class particlesObject : MonoBehaviour {
     /// Positive amounts add and all other amounts subtract. A value of 0 takes the subtract path
     /// with a zero duration.
     /// </summary>
-    public void animate(int i)
+    public void animate(int bills)
     {
-        if (i > 0)
+        if (bills > 0)
         {
-            StartCoroutine(addBills(i));
+            StartCoroutine(addBills(bills));
            
         }
         else
         {
-            StartCoroutine(subBills(i));
+            StartCoroutine(subBills(bills));
         }
         
     }
 
 
-    IEnumerator addBills(int i)
+    IEnumerator addBills(int bills)
     {
         ps.gravityModifier = 0f;
         ps.Play();
 
         // Lasts 0.1 s per bill, so 10 bills run for 1 s.
-        yield return new WaitForSeconds((i * 1.0f)/10);
+        yield return new WaitForSeconds((bills * 1.0f)/10);
         ps.Stop();
         StartCoroutine(disableGO());
     }
 
-    IEnumerator subBills(int i)
+    IEnumerator subBills(int bills)
     {
         ps.gravityModifier = 1f;
         ps.Play();
 
         // Lasts 1/15 s per bill lost, so -30 runs for 2 s.
-        yield return new WaitForSeconds((-i * 1.0f) / 15);
+        yield return new WaitForSeconds((-bills * 1.0f) / 15);
         ps.Stop();
         StartCoroutine(disableGO());
     }
