@@ -13,7 +13,7 @@ public class cameraScript : MonoBehaviour {
     {
 		// Orthographic size depends on width over height: under 1.4 is near 4:3, e.g. 1024/768 is
 		// 1.33 and gives 6.5. At 1.67 and over, the size set on the camera stays as it is.
-		float ratio = (float)Screen.width/ (float)Screen.height;
+		float ratio = (float)Screen.width/ Screen.height;
 
         //4/3
         if (ratio < 1.4f)

@@ -24,7 +24,7 @@ public class pauseMainMenu : MonoBehaviour {
         Overlay.show = false;
         GameObject.Find("overlay").SetActive(true);
         overl.GetComponent<SpriteRenderer>().sortingOrder = 0;
-        Destroy(transform.parent.transform.parent.gameObject);
+        Destroy(transform.parent.parent.gameObject);
         GLOBAL.actualStat = 0;
 
         // Volume comes back only if the player has not muted it.

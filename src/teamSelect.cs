@@ -26,7 +26,7 @@ public class teamSelect : MonoBehaviour {
 		sr.sprite = lockSprite;
 		// The team number is the second space-separated word of the parent's name, so a name
 		// without a space throws.
-		string tn = transform.parent.name.ToString().Split(' ')[1];
+		string tn = transform.parent.name.Split(' ')[1];
 		teamNum = int.Parse(tn);
 		string[] myTeams = PlayerPrefs.GetString("myTeams").Split(',');
 		// Starts at 1: the stored list is built by appending ",n", so the first element is never a

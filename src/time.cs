@@ -38,7 +38,7 @@ public class time : MonoBehaviour {
 
 		resPanel = GameObject.Find("resultPanel");
 		// Choice 1 to 4 gives 0:40, 1:00, 1:30 or 2:00.
-		int t = (int)PlayerPrefs.GetInt("chosentime");
+		int t = PlayerPrefs.GetInt("chosentime");
 		if(t == 1){
 			min = 0;
 			sec = 40;

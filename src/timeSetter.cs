@@ -15,7 +15,7 @@ public class timeSetter : MonoBehaviour {
 
 	void Update () {
 		// Highlights this button while its value is the chosen time.
-		if((int)PlayerPrefs.GetInt("chosentime") == min){
+		if(PlayerPrefs.GetInt("chosentime") == min){
 			sr.color = new Color(1,1,1);
 		} else {
 			sr.color = new Color(0,0,0);
