@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One short test a job of the plan, J1 to J19.</summary>
+/// <summary>One short test a job.</summary>
 public class JobTests : GameTest
 {
 	[Fact]
-	public void J01_SplashThenMenuWithBillsGivenOnceRatioAndSavedMute()
+	public void SplashThenMenuWithBillsGivenOnceRatioAndSavedMute()
 	{
 		s = new Session(width: 1024, height: 768);
 		Do("wait 3.9");
@@ -27,7 +27,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J02_LevelLineFillsToTheStepForTheCupsWithTheNoticeInTheDeviceLanguage()
+	public void LevelLineFillsToTheStepForTheCupsWithTheNoticeInTheDeviceLanguage()
 	{
 		s = new Session(language: "French");
 		PlayerPrefs.SetInt("cups", 20);
@@ -42,7 +42,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J03_ExhibitionStartsOneAndAHalfSecondsAfterTheOpponentIsPicked()
+	public void ExhibitionStartsOneAndAHalfSecondsAfterTheOpponentIsPicked()
 	{
 		Launch(",1,5");
 		Do("tap play");
@@ -59,7 +59,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J04_ButtonsMoveJumpHeadOncePerReleaseAndKickAndAGoalCountsOnce()
+	public void ButtonsMoveJumpHeadOncePerReleaseAndKickAndAGoalCountsOnce()
 	{
 		Exhibition(1, 5);
 		Do("touch r", "wait 0.1");
@@ -87,7 +87,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J05_ResultShowsBothTeamsAndTheScoreAsksForAnAdAndGoesBackToTheMenu()
+	public void ResultShowsBothTeamsAndTheScoreAsksForAnAdAndGoesBackToTheMenu()
 	{
 		Exhibition(1, 5);
 		Play(0, 1);
@@ -102,7 +102,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J06_PauseStopsTimeAfterThePanelResumesAndMainMenuEndsTheMatch()
+	public void PauseStopsTimeAfterThePanelResumesAndMainMenuEndsTheMatch()
 	{
 		Exhibition(1, 5);
 		Do("tap pause", "wait 0.3");
@@ -123,7 +123,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J07_CupGroupStagePlaysTheOtherThreeTeamsAndTheTopTwoGoOn()
+	public void CupGroupStagePlaysTheOtherThreeTeamsAndTheTopTwoGoOn()
 	{
 		NewCup();
 		for (int team = 2; team <= 4; team++)
@@ -144,7 +144,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J08_KnockoutBannersNewOpponentsPlus20OnATieAndGameOverOnALoss()
+	public void KnockoutBannersNewOpponentsPlus20OnATieAndGameOverOnALoss()
 	{
 		NewCup();
 		for (int team = 2; team <= 4; team++)
@@ -178,7 +178,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J09_ALostCupGameOffersARematchForTwoBills()
+	public void ALostCupGameOffersARematchForTwoBills()
 	{
 		NewCup();
 		Play(0, 1);
@@ -201,7 +201,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J10_ACupWonCelebratesWithTheTeamsMetThenCountsTheCupAndPays()
+	public void ACupWonCelebratesWithTheTeamsMetThenCountsTheCupAndPays()
 	{
 		PlayerPrefs.SetInt("bills", 40);
 		PlayerPrefs.SetInt("firstTimeReward", 1);
@@ -229,7 +229,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J11_ACupLeftByTheMainMenuLoadsAgainAfterALaunch()
+	public void ACupLeftByTheMainMenuLoadsAgainAfterALaunch()
 	{
 		Launch(",1");
 		Do("tap competition");
@@ -254,7 +254,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J12_ALockedTeamIsBoughtForTheCostShownOrAsksForBills()
+	public void ALockedTeamIsBoughtForTheCostShownOrAsksForBills()
 	{
 		Launch();
 		Do("tap play", "tap group A", "tap team 2");
@@ -274,7 +274,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J14_SoundAndMatchLengthAreSetAndKept()
+	public void SoundAndMatchLengthAreSetAndKept()
 	{
 		Launch();
 		Do("tap settings", "wait 0.1");
@@ -293,7 +293,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J15_LikeAndReportPanelsOpenTheirPages()
+	public void LikeAndReportPanelsOpenTheirPages()
 	{
 		Launch();
 		Do("tap like icon");
@@ -308,7 +308,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J16_RatePromptOnEveryThirdLaunchUntilRated()
+	public void RatePromptOnEveryThirdLaunchUntilRated()
 	{
 		Do("wait 0.1");
 		Assert.False(Shown("rateBox"));
@@ -332,7 +332,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J17_LeaderboardWithPlayGamesAndAToastWithout()
+	public void LeaderboardWithPlayGamesAndAToastWithout()
 	{
 		PlayerPrefs.SetInt("cups", 7);
 		Launch();
@@ -349,7 +349,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J18_PlayerListPagesBySwipeAndBackGoesHome()
+	public void PlayerListPagesBySwipeAndBackGoesHome()
 	{
 		s = new Session(scene: "players");
 		Do("swipe left", "swipe left");
@@ -364,7 +364,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J19_BackKeyStepsBackOneMenuAndQuitsFromTheMainMenu()
+	public void BackKeyStepsBackOneMenuAndQuitsFromTheMainMenu()
 	{
 		Launch(",1");
 		Do("tap play", "tap group A", "back");
