@@ -27,7 +27,7 @@ public class LBScript : MonoBehaviour
                 if (success)
                 {
                     // The trophy count stored under "cups" is what goes to the leaderboard.
-                    Social.ReportScore(PlayerPrefs.GetInt("cups"), GPGSIds.leaderboard_top_list, (bool succes) => {  });
+                    Social.ReportScore(PlayerPrefs.GetInt("cups"), GPGSIds.leaderboard_top_list, (bool reported) => {  });
                 }
             });
         } else {

@@ -43,7 +43,7 @@ public class head : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// endHit and allowHit take no part in the shown code; they end and re-arm the header.
+	/// Animation events of header1: endHit ends the header and allowHit re-arms it.
 	/// </summary>
 	public void endHit(){
 		header = false;
